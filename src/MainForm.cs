@@ -546,7 +546,7 @@ namespace Rensaren
                                 node.Text = name;
                                 if (node.Tag != null)
                                 {
-                                    Device device = (Device)node.Tag;
+                                    device = (Device)node.Tag;
                                     device.setAtt(Device.Attribute.ID, id);
                                     device.setAtt(Device.Attribute.Name, name);           
                                     device.setAtt(Device.Attribute.OS, Device.toOsAttribute(os));
