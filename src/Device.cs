@@ -899,14 +899,14 @@ namespace Rensaren
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.Append(dataRoot);
-				sb.Append("\\");
+				sb.Append(Path.DirectorySeparatorChar);
 				sb.Append(deviceId);
-				sb.Append("\\events\\");
+				sb.Append(Path.DirectorySeparatorChar + "events" + Path.DirectorySeparatorChar);
 				sb.Append(dateTime.Year.ToString());
 
 				if(!Directory.Exists(sb.ToString()))
 					Directory.CreateDirectory(sb.ToString());
-				sb.Append("\\");
+				sb.Append(Path.DirectorySeparatorChar);
 				sb.Append(dateTime.Month.ToString());
 				sb.Append(".cvs");
 
@@ -941,9 +941,9 @@ namespace Rensaren
 		{
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			sb.Append(dataRoot);
-			sb.Append("\\");
+			sb.Append(Path.DirectorySeparatorChar);
 			sb.Append(deviceId);
-			sb.Append("\\events");
+			sb.Append(Path.DirectorySeparatorChar + "events");
 			if(!Directory.Exists(sb.ToString()))
 				return;
 
@@ -958,9 +958,9 @@ namespace Rensaren
 						{
 							System.Text.StringBuilder temp = new System.Text.StringBuilder();
 							temp.Append(sb);
-							temp.Append("\\");
+							temp.Append(Path.DirectorySeparatorChar);
 							temp.Append(year.ToString());
-							temp.Append("\\");
+							temp.Append(Path.DirectorySeparatorChar);
 							temp.Append(month.ToString());
 							temp.Append(".cvs");
 
@@ -1007,23 +1007,23 @@ namespace Rensaren
 			// Write new value
 			StringBuilder sb = new StringBuilder();
 			sb.Append(dataRoot);
-			sb.Append("\\");
+			sb.Append(Path.DirectorySeparatorChar);
 			sb.Append(deviceId);
-			sb.Append("\\");
+			sb.Append(Path.DirectorySeparatorChar);
 			sb.Append(attribute.ToString("g"));
-			sb.Append("\\");
+			sb.Append(Path.DirectorySeparatorChar);
 			if(name != null)
 			{
 				sb.Append(removeNonFileChar(name));
-				sb.Append("\\");
+				sb.Append(Path.DirectorySeparatorChar);
 			}
 			sb.Append( dateTime.Year.ToString());
-			sb.Append( "\\" );
+			sb.Append( Path.DirectorySeparatorChar );
 			sb.Append( dateTime.Month.ToString());
 
 			StringBuilder fullPath = new StringBuilder();
 			fullPath.Append(sb);
-			fullPath.Append( "\\");
+			fullPath.Append( Path.DirectorySeparatorChar);
 			fullPath.Append( dateTime.Day.ToString());
 
 			if(!Directory.Exists(sb.ToString()))
@@ -1114,8 +1114,8 @@ namespace Rensaren
 			foreach(string monthPath in monthPaths)
 			{
 				int month = int.Parse(Path.GetFileName(monthPath));
-				string monthFilePath = yearPath + "\\" + month;
-				string monthFilePath2 = yearPath + "\\" + month + ".cvs";
+				string monthFilePath = yearPath + Path.DirectorySeparatorChar + month;
+				string monthFilePath2 = yearPath + Path.DirectorySeparatorChar + month + ".cvs";
 				DateTime monthEnd = new DateTime(year, month, 1).AddMonths(1);
 				if(monthEnd.Ticks < dateTime.Ticks)
 				{
@@ -1248,15 +1248,15 @@ namespace Rensaren
 				// Set up paths
 				System.Text.StringBuilder sb = new System.Text.StringBuilder();
 				sb.Append(dataRoot);
-				sb.Append("\\");
+				sb.Append(Path.DirectorySeparatorChar);
 				sb.Append(deviceId);
-				sb.Append("\\");
+				sb.Append(Path.DirectorySeparatorChar);
 				sb.Append(attribute.ToString("g"));
-				sb.Append("\\");
+				sb.Append(Path.DirectorySeparatorChar);
 				if(name != null)
 				{
 					sb.Append(removeNonFileChar(name));
-					sb.Append("\\");
+					sb.Append(Path.DirectorySeparatorChar);
 				}
 
 				System.Text.StringBuilder sb2 = new System.Text.StringBuilder();
@@ -1270,21 +1270,21 @@ namespace Rensaren
 				if(TimePeriod.Week.Equals(timePeriod) || TimePeriod.Month.Equals(timePeriod) )
 				{
 					sb.Append(end.Year.ToString());
-					sb.Append("\\");
+					sb.Append(Path.DirectorySeparatorChar);
 					sb.Append(end.Month.ToString());
 					sb.Append(".csv");
 
 					DateTime endMinus = end.Subtract(TimeSpan.FromDays(30));
-					sb2.Append("\\");
+					sb2.Append(Path.DirectorySeparatorChar);
 					sb2.Append(endMinus.Year.ToString());
-					sb2.Append("\\");
+					sb2.Append(Path.DirectorySeparatorChar);
 					sb2.Append(endMinus.Month.ToString());
 					sb2.Append(".csv");
 
 					DateTime endMinus2 = endMinus.Subtract(TimeSpan.FromDays(30));
-					sb3.Append("\\");
+					sb3.Append(Path.DirectorySeparatorChar);
 					sb3.Append(endMinus2.Year.ToString());
-					sb3.Append("\\");
+					sb3.Append(Path.DirectorySeparatorChar);
 					sb3.Append(endMinus2.Month.ToString());
 					sb3.Append(".csv");
 
@@ -1302,25 +1302,25 @@ namespace Rensaren
 				else
 				{
 					sb.Append(end.Year.ToString());
-					sb.Append("\\");
+					sb.Append(Path.DirectorySeparatorChar);
 					sb.Append(end.Month.ToString());
-					sb.Append("\\");
+					sb.Append(Path.DirectorySeparatorChar);
 					sb.Append(end.Day.ToString());
 					sb.Append(".csv");
 
 					DateTime endMinus = end.Subtract(TimeSpan.FromDays(1));
 					sb2.Append(endMinus.Year.ToString());
-					sb2.Append("\\");
+					sb2.Append(Path.DirectorySeparatorChar);
 					sb2.Append(endMinus.Month.ToString());
-					sb2.Append("\\");
+					sb2.Append(Path.DirectorySeparatorChar);
 					sb2.Append(endMinus.Day.ToString());
 					sb2.Append(".csv");
 
 					DateTime endMinus2 = endMinus.Subtract(TimeSpan.FromDays(1));
 					sb3.Append(endMinus2.Year.ToString());
-					sb3.Append("\\");
+					sb3.Append(Path.DirectorySeparatorChar);
 					sb3.Append(endMinus2.Month.ToString());
-					sb3.Append("\\");
+					sb3.Append(Path.DirectorySeparatorChar);
 					sb3.Append(endMinus2.Day.ToString());
 					sb3.Append(".csv");
 

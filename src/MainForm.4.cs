@@ -1,8 +1,12 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Xml;
 using System.Windows.Forms;
 
 namespace Rensaren
@@ -14,6 +18,8 @@ namespace Rensaren
         public static string alertColor = "Red";
         public static string nonAlertColor = "Black";
 
+        /// <summary>The loopback port the collector sends its data to; the collector uses the same.</summary>
+        public const int STREAMER_PORT = 47801;
         private const int SPLASH_DURATION = 2000;
         private const string myNetwork = "myNetwork";
         private string version = "1.0";
@@ -22,7 +28,8 @@ namespace Rensaren
         internal bool isInitialized;
         private int pollIntervalSec = 300;
         private DateTime rensarenStart;
-        private System.Net.Sockets.TcpListener listener;
+        private TcpListener listener;
+        private Hashtable reportedStatus = new Hashtable();
         private bool streamerRunning;
         private RegistrationDialog registrationDialog;
         private Thread splashThread;
@@ -55,6 +62,17 @@ namespace Rensaren
             loadConfiguration();
             updateDeviceDependentComboBoxes();
             setDefaultViewModes();
+            CreateHandle();
+            try
+            {
+                listener = new TcpListener(IPAddress.Loopback, STREAMER_PORT);
+                listener.Start();
+                listener.BeginAcceptTcpClient(acceptStreamer, null);
+            }
+            catch (SocketException e)
+            {
+                eventLog.WriteEntry("Error starting listener: " + e.Message);
+            }
             try
             {
                 startStreamer();
@@ -126,6 +144,68 @@ namespace Rensaren
         {
             if (e.Node.Tag != null)
                 showNetworkReport(e.Node);
+        }
+    
+        /// <summary>Reads the one XML document that a collector connection carries.</summary>
+        private void acceptStreamer(IAsyncResult result)
+        {
+            TcpClient client;
+            try
+            {
+                client = listener.EndAcceptTcpClient(result);
+                listener.BeginAcceptTcpClient(acceptStreamer, null);
+            }
+            catch (ObjectDisposedException)
+            {
+                return; // the listener was stopped
+            }
+
+            try
+            {
+                using (client)
+                {
+                    XmlDocument document = new XmlDocument();
+                    document.XmlResolver = null;
+                    document.Load(client.GetStream());
+                    BeginInvoke(new Action<XmlDocument>(receiveDevices), document);
+                }
+            }
+            catch (Exception e)
+            {
+                eventLog.WriteEntry("Error reading streamer data: " + e.Message);
+            }
+        }
+
+        /// <summary>
+        /// Puts each device of the collector's document in the tree, and creates an event when it
+        /// reports another status than the last one or its last restart moves later.
+        /// </summary>
+        private void receiveDevices(XmlDocument document)
+        {
+            foreach (XmlNode node in document.DocumentElement.SelectNodes("device"))
+            {
+                Device device = new Device(node, dataLogPath.Text, getPollingIntervalSec());
+                string id = device.getAttStr(Device.Attribute.ID);
+                TreeNode[] found = networkTreeControl.Nodes[myNetwork].Nodes.Find(id, true);
+                if (device.getAtt(Device.Attribute.Name) == null && found.Length > 0)
+                    device.setAtt(Device.Attribute.Name, found[0].Text);
+
+                string name = device.getAttStr(Device.Attribute.Name);
+                string status = device.getAttStr(Device.Attribute.Status);
+                if (reportedStatus[id] != null && !reportedStatus[id].Equals(status))
+                    createEvent(id, name, status, "Device " + status, name + " is " + status);
+                reportedStatus[id] = status;
+
+                // LastRestart is whole minutes of uptime back from now, so it wavers by a minute.
+                Device last = found.Length > 0 ? (Device)found[0].Tag : null;
+                if (last != null && last.getAtt(Device.Attribute.LastRestart) != null && device.getAtt(Device.Attribute.LastRestart) != null
+                    && (DateTime)device.getAtt(Device.Attribute.LastRestart) > ((DateTime)last.getAtt(Device.Attribute.LastRestart)).AddMinutes(2))
+                    createEvent(id, name, status, "Device Restarted", name + " restarted");
+
+                addToOrUpdateNetworkList(device);
+                if (networkTreeControl.SelectedNode != null && networkTreeControl.SelectedNode.Name.Equals(id))
+                    showNetworkReport(networkTreeControl.SelectedNode);
+            }
         }
     }
 }

@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Rensaren;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Monitor.Tests
+{
+    /// <summary>Starts the main window the way Program.Main builds it, in a folder of its own.</summary>
+    internal static class TestProgram
+    {
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "monitor-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.CurrentDirectory = folder;
+            return folder;
+        }
+
+        /// <summary>A new install: the program keeps no registration yet.</summary>
+        public static void NewInstall()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\Monitor", false);
+        }
+
+        public static MainForm Start()
+        {
+            MainForm form = new MainForm();
+            Get<Thread>(form, "splashThread").Join();
+            return form;
+        }
+
+        public static void Exit(MainForm form)
+        {
+            Call(form, "exitApplication");
+            form.Dispose();
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static void Click(MainForm form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>Runs the action and closes each dialog it opens, returning their texts.</summary>
+        public static string CloseDialogs(Action action)
+        {
+            string texts = "";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is MainForm) continue;
+                    texts += DialogText(open) + "\n";
+                    open.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        private static string DialogText(Form dialog)
+        {
+            foreach (FieldInfo field in dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (field.FieldType == typeof(string) && field.Name.Contains("text"))
+                    return (string)field.GetValue(dialog);
+            }
+            string text = dialog.Text;
+            foreach (Control control in dialog.Controls) text += " " + control.Text;
+            return text;
+        }
+    }
+}
