@@ -495,6 +495,9 @@ namespace Rensaren
         /// </summary>
         private void hideShowTrayMenuItem_Click(object sender, EventArgs e)
         {
+            // Mono raises Resize when a hidden window is shown, so its state is made Normal first.
+            if (!this.Visible) WindowState = FormWindowState.Normal;
+            while (!this.Visible && WindowState == FormWindowState.Minimized) Application.DoEvents();
             this.Visible = !this.Visible;
 
             if (this.Visible)

@@ -32,6 +32,8 @@ namespace Monitor.Tests
         {
             MainForm form = new MainForm();
             Get<Thread>(form, "splashThread").Join();
+            form.Show();
+            Application.DoEvents();
             return form;
         }
 
@@ -39,6 +41,8 @@ namespace Monitor.Tests
         {
             Call(form, "exitApplication");
             form.Dispose();
+            // Application.Exit leaves a quit for the next message loop.
+            Application.DoEvents();
         }
 
         public static T Get<T>(object owner, string name)
@@ -58,6 +62,32 @@ namespace Monitor.Tests
             }
         }
 
+        /// <summary>Opens Administration and the page of the tree node at index.</summary>
+        public static void ShowAdministration(MainForm form, int index)
+        {
+            Get<TabControl>(form, "mainTabControl").SelectedTab = Get<TabPage>(form, "administrationTab");
+            TreeView tree = Get<TreeView>(form, "administrationTreeView");
+            tree.SelectedNode = tree.Nodes[index];
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs the message loop until the condition holds, for ten seconds at most.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static void Select(ListViewItem item)
+        {
+            item.Selected = true;
+            Application.DoEvents();
+        }
+
         public static void Click(MainForm form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
@@ -65,6 +95,12 @@ namespace Monitor.Tests
 
         /// <summary>Runs the action and closes each dialog it opens, returning their texts.</summary>
         public static string CloseDialogs(Action action)
+        {
+            return CloseDialogs(action, null);
+        }
+
+        /// <summary>As CloseDialogs, pressing the dialog's button of that text where it has one.</summary>
+        public static string CloseDialogs(Action action, string button)
         {
             string texts = "";
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -75,7 +111,9 @@ namespace Monitor.Tests
                 {
                     if (open is MainForm) continue;
                     texts += DialogText(open) + "\n";
-                    open.Close();
+                    Button pressed = button == null ? null : FindButton(open, button);
+                    if (pressed != null) pressed.PerformClick();
+                    else open.Close();
                     break;
                 }
             };
@@ -90,6 +128,17 @@ namespace Monitor.Tests
                 timer.Dispose();
             }
             return texts;
+        }
+
+        private static Button FindButton(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Button && control.Text == text) return (Button)control;
+                Button found = FindButton(control, text);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         private static string DialogText(Form dialog)
