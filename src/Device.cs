@@ -951,8 +951,8 @@ namespace Rensaren
 			{
 				for(int month = 1; month <= 12; month++)
 				{
-					if((year >= from.Year && year <= to.Year &&
-						month >= from.Month && month <= to.Month))
+					if((year * 12 + month >= from.Year * 12 + from.Month &&
+						year * 12 + month <= to.Year * 12 + to.Month))
 					{
 						try
 						{
@@ -975,7 +975,7 @@ namespace Rensaren
 								{
 									// Format: Image,Name,Type,Date&Time,Email
 									DataRow dataRow = eventDataTable.NewRow();
-									string[] toks = line.Split(',');
+									string[] toks = line.Split(new char[] { ',' }, 5);
 									dataRow.ItemArray = toks;
 									eventDataTable.Rows.InsertAt(dataRow, 0);
 								}
@@ -1103,7 +1103,7 @@ namespace Rensaren
 			{
 				try
 				{
-					File.Delete(yearPath);
+					Directory.Delete(yearPath, true);
 				}
 				catch(Exception e)
 				{
@@ -1115,14 +1115,14 @@ namespace Rensaren
 			{
 				int month = int.Parse(Path.GetFileName(monthPath));
 				string monthFilePath = yearPath + Path.DirectorySeparatorChar + month;
-				string monthFilePath2 = yearPath + Path.DirectorySeparatorChar + month + ".cvs";
+				string monthFilePath2 = yearPath + Path.DirectorySeparatorChar + month + ".csv";
 				DateTime monthEnd = new DateTime(year, month, 1).AddMonths(1);
 				if(monthEnd.Ticks < dateTime.Ticks)
 				{
 					try
 					{
 						if(Directory.Exists(monthFilePath))
-							File.Delete(monthFilePath);
+							Directory.Delete(monthFilePath, true);
 					}
 					catch(Exception e)
 					{
@@ -1139,6 +1139,8 @@ namespace Rensaren
 					}
 				}
 
+				if(!Directory.Exists(monthFilePath))
+					continue;
 				string[] dayPaths = Directory.GetFiles(monthFilePath);
 				foreach(string dayPath in dayPaths)
 				{

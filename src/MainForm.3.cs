@@ -299,7 +299,7 @@ namespace Rensaren
                         //update reports
                         if (networkTreeControl.SelectedNode != null
                             && networkTreeControl.SelectedNode.Tag != null
-                            && networkTreeControl.SelectedNode.Name.Equals((string)device.getAttStr(Device.Attribute.Name)))
+                            && networkTreeControl.SelectedNode.Name.Equals((string)device.getAttStr(Device.Attribute.ID)))
                             showNetworkReport(networkTreeControl.SelectedNode);
 
                         if (reportsTreeView.SelectedNode != null)
@@ -521,7 +521,7 @@ namespace Rensaren
         private void maintenance_Tick(object sender, System.EventArgs e)
         {
             //Remove history older than the specified days
-            Device.clearHistory(DateTime.Now.Add(TimeSpan.FromDays(-getStoreDurationDays())), dataLogPath.Text);
+            if (getStoreDurationDays() != -1) Device.clearHistory(DateTime.Now.Add(TimeSpan.FromDays(-getStoreDurationDays())), dataLogPath.Text);
 
             // Make certain registration is valid
             getRegistration();
@@ -609,8 +609,7 @@ namespace Rensaren
 
                 mail.From = new MailAddress(smtpFrom.Text);
 				mail.Subject = "Rensaren Alert";
-                // "hh" is a 12-hour clock with no AM/PM marker, so 14:05:00 appears as "02:05:00".
-                mail.Body = message + " at " + dateTime.ToString("hh:mm:ss") + ".\n\nMessage sent by ZalsaFen Rensaren.";
+                mail.Body = message + " at " + dateTime.ToString("HH:mm:ss") + ".\n\nMessage sent by ZalsaFen Rensaren.";
 				SmtpClient smtp = new SmtpClient(smtpServer.Text.Trim(), Int32.Parse(smtpPort.Text.Trim()));
 				smtp.Credentials = new NetworkCredential(smtpUsername.Text.Trim(), smtpPassword.Text.Trim());
 				smtp.Send(mail);
@@ -635,8 +634,8 @@ namespace Rensaren
             reportParameters[0] = new ReportParameter("DeviceFilter", (string)deviceFilter.Text.Clone());
             reportParameters[1] = new ReportParameter("EventTypeFilter", (string)eventTypeFilter.Text.Clone());
 
-            DateTime timeTo;
-            DateTime timeFrom;
+            DateTime timeTo = toFilter.Value;
+            DateTime timeFrom = fromFilter.Value;
 
             // A current range ends one day ahead of now. It starts one day back for "Day", one
             // month back for "Month", and otherwise seven days back.
@@ -661,9 +660,7 @@ namespace Rensaren
 
             foreach (TreeNode node in getDevices(true))
             {
-                // Rows are loaded using the fixed from/to pickers, whatever range mode is
-                // selected.
-                Device.loadEvents(dataLogPath.Text, node.Name, node.Text, table, fromFilter.Value, toFilter.Value);
+                Device.loadEvents(dataLogPath.Text, node.Name, node.Text, table, timeFrom, timeTo);
             }
 
             {
