@@ -82,6 +82,7 @@ namespace Monitor.Tests
             {
                 Exit(form);
             }
+            WaitFor(() => StreamerCount() == 0);
             Assert.Equal(0, StreamerCount());
         }
 
@@ -94,12 +95,15 @@ namespace Monitor.Tests
             MainForm form = Start();
             try
             {
+                WaitFor(() => StreamerCount() == 1);
                 Assert.Equal(1, StreamerCount());
                 Get<ToolStripMenuItem>(form, "pauseResumeMenuItem").PerformClick();
+                WaitFor(() => StreamerCount() == 0);
                 Assert.Equal(0, StreamerCount());
                 Assert.Equal("Resume Rensaren", Get<ToolStripMenuItem>(form, "pauseResumeMenuItem").Text);
                 Assert.Equal("Resume Rensaren", Get<ToolStripMenuItem>(form, "pauseResumeTrayMenuItem").Text);
                 Get<ToolStripMenuItem>(form, "pauseResumeTrayMenuItem").PerformClick();
+                WaitFor(() => StreamerCount() == 1);
                 Assert.Equal(1, StreamerCount());
                 Assert.Equal("Pause Rensaren", Get<ToolStripMenuItem>(form, "pauseResumeMenuItem").Text);
                 Assert.Equal("Pause Rensaren", Get<ToolStripMenuItem>(form, "pauseResumeTrayMenuItem").Text);

@@ -109,7 +109,7 @@ namespace Monitor.Tests
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open is MainForm) continue;
+                    if (open is MainForm || open is Splash) continue;
                     texts += DialogText(open) + "\n";
                     Button pressed = button == null ? null : FindButton(open, button);
                     if (pressed != null) pressed.PerformClick();
