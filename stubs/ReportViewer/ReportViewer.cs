@@ -1,18 +1,23 @@
 /*
  * Stand-in for the report viewer library (Microsoft.Reporting.WinForms), which no package
- * registry serves here. It holds only the members the program calls. RefreshReport does not
- * render the report definition: it shows, as plain text in the control, the report's name, its
- * parameters and the rows of each bound data source, so a person sees what the program computed.
+ * registry serves here. It holds only the members the program calls. It reads the report
+ * definition (.rdlc) embedded in the assembly that set ReportEmbeddedResource and fails where the
+ * real viewer fails: no such definition, SetParameters naming a parameter the definition lacks,
+ * RefreshReport with a data set of the definition that got no data source. It does not render the
+ * definition: RefreshReport shows, as plain text in the control, the report's name, its parameters
+ * and the rows of each bound data source, so a person sees what the program computed.
  */
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
+using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace Microsoft.Reporting.WinForms
 {
@@ -76,12 +81,46 @@ namespace Microsoft.Reporting.WinForms
 
         public void SetParameters(IEnumerable<ReportParameter> values)
         {
+            List<string> defined = DefinedNames("ReportParameter");
             foreach (ReportParameter parameter in values)
             {
                 if (parameter == null) continue;
+                if (!defined.Contains(parameter.Name))
+                    throw new InvalidOperationException("An attempt was made to set a report parameter '" + parameter.Name
+                        + "' that is not defined in this report (" + reportEmbeddedResource + ").");
                 parameters.RemoveAll(p => p.Name == parameter.Name);
                 parameters.Add(parameter);
             }
+        }
+
+        /// <summary>Checks that each data set of the definition has a data source of its name.</summary>
+        internal void CheckDataSources()
+        {
+            foreach (string dataSet in DefinedNames("DataSet"))
+            {
+                bool found = false;
+                foreach (ReportDataSource source in DataSources) found |= source.Name == dataSet;
+                if (!found)
+                    throw new InvalidOperationException("A data source instance has not been supplied for the data source '"
+                        + dataSet + "' (" + reportEmbeddedResource + ").");
+            }
+        }
+
+        /// <summary>The Name of each element of that name in the embedded definition.</summary>
+        private List<string> DefinedNames(string element)
+        {
+            XmlDocument definition = new XmlDocument();
+            using (Stream stream = reportEmbeddedResource == null ? null : ResourceAssembly.GetManifestResourceStream(reportEmbeddedResource))
+            {
+                if (stream == null)
+                    throw new InvalidOperationException("The report definition '" + reportEmbeddedResource
+                        + "' is not embedded in the assembly that named it.");
+                definition.Load(stream);
+            }
+            List<string> names = new List<string>();
+            foreach (XmlElement node in definition.GetElementsByTagName(element, definition.DocumentElement.NamespaceURI))
+                names.Add(node.GetAttribute("Name"));
+            return names;
         }
     }
 
@@ -124,6 +163,7 @@ namespace Microsoft.Reporting.WinForms
             CancelEventArgs args = new CancelEventArgs();
             if (ReportRefresh != null) ReportRefresh(this, args);
             if (args.Cancel) return;
+            LocalReport.CheckDataSources();
 
             StringBuilder sb = new StringBuilder();
             sb.Append("Report: ").Append(LocalReport.ReportEmbeddedResource).Append("\r\n");
