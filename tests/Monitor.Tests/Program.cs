@@ -31,7 +31,8 @@ namespace Monitor.Tests
         public static MainForm Start()
         {
             MainForm form = new MainForm();
-            Get<Thread>(form, "splashThread").Join();
+            // The splash thread's window events may come through this thread.
+            WaitFor(() => !Get<Thread>(form, "splashThread").IsAlive);
             form.Show();
             Application.DoEvents();
             return form;
@@ -103,13 +104,17 @@ namespace Monitor.Tests
         public static string CloseDialogs(Action action, string button)
         {
             string texts = "";
+            DateTime started = DateTime.Now;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
             timer.Tick += delegate
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open is MainForm || open is Splash) continue;
+                    // Closing a dialog while the splash shows stalls the splash's thread.
+                    if (open is Splash && DateTime.Now < started.AddSeconds(3)) return;
+                    if (open is Splash) continue;
+                    if (open is MainForm || !open.Visible) continue;
                     texts += DialogText(open) + "\n";
                     Button pressed = button == null ? null : FindButton(open, button);
                     if (pressed != null) pressed.PerformClick();

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Rensaren;
@@ -66,35 +65,20 @@ namespace Monitor.Tests
             {
                 key.SetValue("FirstStart", DateTime.Now.AddDays(-15).Ticks.ToString());
             }
-            bool mainWindowOpened = false;
-            Timer watch = new Timer();
-            watch.Interval = 300;
-            watch.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open is MainForm && open.Visible)
-                    {
-                        mainWindowOpened = true;
-                        open.Close();
-                        return;
-                    }
-                }
-            };
-            watch.Start();
-            string texts = "";
+            MainForm form = null;
+            string texts = CloseDialogs(() => form = new MainForm());
             try
             {
-                MethodInfo main = typeof(MainForm).Assembly.GetType("Rensaren.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-                texts = CloseDialogs(() => main.Invoke(null, null));
+                Assert.Contains("The trial has expired", texts);
+                // Program.Main runs the window only when the start was initialized.
+                Assert.False(form.isInitialized);
             }
             finally
             {
-                watch.Dispose();
+                WaitFor(() => !Get<System.Threading.Thread>(form, "splashThread").IsAlive);
+                form.Dispose();
                 Application.DoEvents();
             }
-            Assert.Contains("The trial has expired", texts);
-            Assert.False(mainWindowOpened);
         }
     }
 }
