@@ -52,7 +52,16 @@ namespace Monitor.Tests
         {
             int count = 0;
             foreach (Process process in Process.GetProcesses())
-                if (process.ProcessName.StartsWith("rensaren_streamer")) count++;
+            {
+                try
+                {
+                    if (process.ProcessName.StartsWith("rensaren_streamer")) count++;
+                }
+                catch (InvalidOperationException)
+                {
+                    // it exited meanwhile
+                }
+            }
             return count;
         }
 
