@@ -190,7 +190,6 @@ namespace Rensaren
             this.networkSplitContainer.Panel2.Controls.Add(this.networkViewReport);
             this.networkSplitContainer.Size = new System.Drawing.Size(892, 560);
             this.networkSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.networkSplitContainer.SplitterDistance = 220;
             this.networkTreeControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.networkTreeControl.ImageList = this.treeImages;
             this.networkTreeControl.Name = "networkTreeControl";
@@ -210,7 +209,6 @@ namespace Rensaren
             this.reportsSplitContainer.Panel2.Controls.Add(this.reportsReport);
             this.reportsSplitContainer.Size = new System.Drawing.Size(892, 560);
             this.reportsSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.reportsSplitContainer.SplitterDistance = 220;
             this.reportsTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.reportsTreeView.HideSelection = false;
             this.reportsTreeView.Name = "reportsTreeView";
@@ -260,6 +258,7 @@ namespace Rensaren
             this.eventTypeFilter.Items.AddRange(new object[] { "All", "Up", "Down", "Reachable", "Unreachable", "Unknown" });
             this.eventTypeFilter.Location = new System.Drawing.Point(60, 38);
             this.eventTypeFilter.Name = "eventTypeFilter";
+            this.eventTypeFilter.SelectedIndex = 0;
             this.eventTypeFilter.Size = new System.Drawing.Size(140, 21);
             this.currentRangeButton.Checked = true;
             this.currentRangeButton.Location = new System.Drawing.Point(215, 8);
@@ -294,7 +293,6 @@ namespace Rensaren
             this.administrationSplitContainer.Panel2.Controls.Add(this.administrationTabControl);
             this.administrationSplitContainer.Size = new System.Drawing.Size(892, 560);
             this.administrationSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.administrationSplitContainer.SplitterDistance = 180;
             this.administrationTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.administrationTreeView.Name = "administrationTreeView";
             this.administrationTreeView.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
@@ -314,7 +312,6 @@ namespace Rensaren
             //
             this.devicesTab.Controls.Add(this.deviceSetupSplitContainer);
             this.devicesTab.Text = "Devices";
-            this.deviceSetupSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.deviceSetupSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.deviceSetupSplitContainer.Panel1.Controls.Add(this.deviceNameLabel);
             this.deviceSetupSplitContainer.Panel1.Controls.Add(this.deviceName);
@@ -332,9 +329,8 @@ namespace Rensaren
             this.deviceSetupSplitContainer.Panel1.Controls.Add(this.editingDeviceLabel);
             this.deviceSetupSplitContainer.Panel1.Click += new System.EventHandler(this.deviceSetupSplitContainer_Panel1_Click);
             this.deviceSetupSplitContainer.Panel2.Controls.Add(this.devicesListView);
-            this.deviceSetupSplitContainer.Size = new System.Drawing.Size(700, 540);
+            this.deviceSetupSplitContainer.Size = new System.Drawing.Size(640, 500);
             this.deviceSetupSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.deviceSetupSplitContainer.SplitterDistance = 170;
             this.deviceNameLabel.Location = new System.Drawing.Point(8, 10);
             this.deviceNameLabel.Size = new System.Drawing.Size(110, 20);
             this.deviceNameLabel.Text = "Host Name/IP:";
@@ -673,6 +669,10 @@ namespace Rensaren
             this.mainTabControl.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
+            this.networkSplitContainer.SplitterDistance = 220;
+            this.reportsSplitContainer.SplitterDistance = 220;
+            this.administrationSplitContainer.SplitterDistance = 180;
+            this.deviceSetupSplitContainer.SplitterDistance = 170;
         }
 
         private System.Windows.Forms.MenuStrip mainMenu;
