@@ -22,6 +22,7 @@ namespace Rensaren
         public const int STREAMER_PORT = 47801;
         private const int SPLASH_DURATION = 2000;
         private const string myNetwork = "myNetwork";
+        private static readonly string[] groupLabels = { "Windows", "Linux", "Routers/Switches", "Unknown" };
         private string version = "1.0";
         private string configurationFile = Path.Combine(Environment.CurrentDirectory, "configuration.xml");
         private int allowedDevices;
@@ -49,10 +50,10 @@ namespace Rensaren
             dataLogPath.Text = Path.Combine(Environment.CurrentDirectory, "datalog");
 
             TreeNode root = networkTreeControl.Nodes.Add(myNetwork, networkName.Text);
-            root.Nodes.Add(Device.OS.Windows.ToString("g"), "Windows");
-            root.Nodes.Add(Device.OS.Linux.ToString("g"), "Linux");
-            root.Nodes.Add(Device.OS.RouterSwitch.ToString("g"), "Routers/Switches");
-            root.Nodes.Add(Device.OS.Unknown.ToString("g"), "Unknown");
+            for (int i = 0; i < groupLabels.Length; i++)
+            {
+                root.Nodes.Add(((Device.OS)i).ToString("g"), groupLabels[i]);
+            }
             networkTreeControl.ExpandAll();
 
             splashTimer.Start();
@@ -123,10 +124,9 @@ namespace Rensaren
         {
             TreeNode root = networkTreeControl.Nodes[myNetwork];
             root.Text = networkName.Text;
-            string[] labels = { "Windows", "Linux", "Routers/Switches", "Unknown" };
-            for (int i = 0; i < labels.Length; i++)
+            for (int i = 0; i < groupLabels.Length; i++)
             {
-                root.Nodes[i].Text = labels[i] + " (" + root.Nodes[i].Nodes.Count + ")";
+                root.Nodes[i].Text = groupLabels[i] + " (" + root.Nodes[i].Nodes.Count + ")";
             }
         }
 

@@ -12,20 +12,6 @@ namespace Monitor.Tests
 {
     public class MonitoringTests
     {
-        private static void AddDevice(MainForm form, string host, string group)
-        {
-            Get<TextBox>(form, "deviceName").Text = host;
-            Get<ComboBox>(form, "group").Text = group;
-            Click(form, "addDevice_Click");
-        }
-
-        private static string DeviceId(MainForm form, string host)
-        {
-            foreach (ListViewItem item in Get<ListView>(form, "devicesListView").Items)
-                if (item.SubItems[1].Text == host) return item.SubItems[0].Text;
-            return null;
-        }
-
         /// <summary>Sends one document to the program's listener, as the collector does.</summary>
         private static void Send(string devices)
         {
@@ -132,8 +118,7 @@ namespace Monitor.Tests
             MainForm form = Start();
             try
             {
-                AddDevice(form, "router1", "office");
-                string id = DeviceId(form, "router1");
+                string id = AddDevice(form, "router1", "office");
                 TextBox name = Get<TextBox>(form, "emailGroupTextBox");
                 TextBox list = Get<TextBox>(form, "distributionListTextBox");
                 ComboBox deviceGroup = Get<ComboBox>(form, "emailDeviceGroupComboBox");
@@ -202,8 +187,7 @@ namespace Monitor.Tests
             MainForm form = Start();
             try
             {
-                AddDevice(form, "router1", "office");
-                string id = DeviceId(form, "router1");
+                string id = AddDevice(form, "router1", "office");
                 Send(Snmp(id, "SNMP"));
                 WaitFor(() => Node(form, id).ImageIndex == (int)Device.Status.Up);
                 TreeNode node = Node(form, id);

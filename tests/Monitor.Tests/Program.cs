@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -87,6 +88,15 @@ namespace Monitor.Tests
         {
             item.Selected = true;
             Application.DoEvents();
+        }
+
+        /// <summary>Adds a managed device on the Devices page and returns its id.</summary>
+        public static string AddDevice(MainForm form, string host, string group)
+        {
+            Get<TextBox>(form, "deviceName").Text = host;
+            Get<ComboBox>(form, "group").Text = group;
+            Click(form, "addDevice_Click");
+            return Get<ListView>(form, "devicesListView").Items.Cast<ListViewItem>().Last().Text;
         }
 
         public static void Click(MainForm form, string handler)

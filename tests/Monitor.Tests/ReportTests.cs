@@ -28,15 +28,6 @@ namespace Monitor.Tests
             Call(form, "receiveDevices", document);
         }
 
-        /// <summary>Adds a managed device on the Devices tab and returns its id.</summary>
-        private static string AddDevice(MainForm form, string name)
-        {
-            Get<TextBox>(form, "deviceName").Text = name;
-            Get<ComboBox>(form, "group").Text = "servers";
-            Click(form, "addDevice_Click");
-            return Get<ListView>(form, "devicesListView").Items.Cast<ListViewItem>().Last().Text;
-        }
-
         /// <summary>An SNMP-form device: ping, OS, uptime, memory, CPU, one disk, programs and eth0 counters.</summary>
         private static string Snmp(string id, string name, string status, int ping, int cpu, int memUsed, int diskUsed,
             int programs, long uptimeMin, long octets)
@@ -130,7 +121,7 @@ namespace Monitor.Tests
             MainForm form = StartNew();
             try
             {
-                string low = AddDevice(form, "low"), top = AddDevice(form, "top");
+                string low = AddDevice(form, "low", "servers"), top = AddDevice(form, "top", "servers");
                 DateTime now = DateTime.Now;
                 for (int i = 216; i > 0; i--) History(form, top, "Availability", now.AddMinutes(-10 * i), 100);
                 for (int i = 144; i > 0; i--) History(form, top, "Availability", now.AddMinutes(-70 * i), 100, true);
@@ -159,7 +150,7 @@ namespace Monitor.Tests
             MainForm form = StartNew();
             try
             {
-                string id = AddDevice(form, "low");
+                string id = AddDevice(form, "low", "servers");
                 Device.saveEvent(Get<TextBox>(form, "dataLogPath").Text, id, "low", "Down", "Device Down", DateTime.Now.AddDays(-40), "");
                 Receive(form, Snmp(id, "low", "SNMP", 5, 20, 500, 500, 1, 1000, 500));
                 Receive(form, Snmp(id, "low", "DOWN", 5, 20, 500, 500, 1, 1000, 500));
