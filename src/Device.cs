@@ -277,7 +277,7 @@ namespace Rensaren
 						{
 							Statistics stat = loadStatistics(attribute, currName,
 								DateTime.Now, timePeriod);
-							if(stat.max >= max)
+							if(maxName == null || stat.max >= max || double.IsNaN(max))
 							{
 								max = stat.max;
 								maxName = currName;

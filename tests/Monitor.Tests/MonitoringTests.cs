@@ -25,7 +25,8 @@ namespace Monitor.Tests
         private static string Snmp(string id, string status)
         {
             return "<device><devi_id>" + id + "</devi_id><status>" + status + "</status><ping_ms>3</ping_ms>"
-                + "<oid><type>1.3.6.1.2.1.1.1.0</type><value>Linux router</value></oid></device>";
+                + "<oid><type>1.3.6.1.2.1.1.1.0</type><value>Linux router</value></oid>"
+                + "<oid><type>1.3.6.1.2.1.2.2.1.2.1</type><value>eth0</value></oid></device>";
         }
 
         private static TreeNode Node(MainForm form, string id)
