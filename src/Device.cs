@@ -128,7 +128,7 @@ namespace Rensaren
 					return ((Hashtable) diskHash[name])[attribute] ;
 				else return null;
 			}
-			if(attribute.ToString("g").StartsWith("Int") && intHash[name] != null)
+			if(attribute.ToString("g").StartsWith("Int"))
 			{
 				if(intHash[name] != null)
 					return ((Hashtable) intHash[name])[attribute] ;
@@ -213,7 +213,7 @@ namespace Rensaren
 				{
 					double d = (double) obj;
 					if(d < 1e6)
-						return (d / 1028).ToString((d < 1e5) ? "F1" : "F0") + " KB";
+						return (d / 1024).ToString((d < 1e5) ? "F1" : "F0") + " KB";
 					else if(d < 1e9)
 						return (d / 1048576.0).ToString((d < 1e8) ? "F1" : "F0") + " MB";
 					else
@@ -225,8 +225,8 @@ namespace Rensaren
 					double d = (double) obj;
 					if(d < 1000)
 						return d.ToString((d < 100) ? "F1" : "F0") + " B/s";
-					else if((d / 1028) < 1000)
-						return (d / 1028).ToString((d < 1e5) ? "F1" : "F0") + " KB/s";
+					else if((d / 1024) < 1000)
+						return (d / 1024).ToString((d < 1e5) ? "F1" : "F0") + " KB/s";
 					else if((d / 1048576.0) < 1000)
 						return (d / 1048576.0).ToString((d < 1e8) ? "F1" : "F0") + " MB/s";
 					else
@@ -584,7 +584,9 @@ namespace Rensaren
 				Hashtable intOutOctetsHash = new Hashtable();
 				
 				int numPrograms = 0;
+				double memoryUsed = 0;
 				double totalCpuUsage = Double.NaN;
+				int numCpus = 0;
 
 				try
 				{
@@ -623,7 +625,8 @@ namespace Rensaren
 				{
 					try
 					{
-						hash[Attribute.MemoryUsed] = double.Parse(value) * 1000;
+						memoryUsed += double.Parse(value) * 1000;
+						hash[Attribute.MemoryUsed] = memoryUsed;
 					}
 					catch(Exception e)
 					{
@@ -634,16 +637,16 @@ namespace Rensaren
 				}
 				else if(oidTypeMatches(type, cpuOid) || oidTypeMatches(type, cpuCiscoOid))
 				{
-					if(totalCpuUsage.Equals(double.NaN))
+					try
 					{
-						try
-						{
-								double usage = double.Parse(value);
-								totalCpuUsage = 0;
-							totalCpuUsage += usage / 100.0;
-						}
-						catch(Exception) {}
+						// the running average of the processors' loads
+						double usage = double.Parse(value);
+						if(totalCpuUsage.Equals(double.NaN))
+							totalCpuUsage = 0;
+						numCpus++;
+						totalCpuUsage += (usage / 100.0 - totalCpuUsage) / numCpus;
 					}
+					catch(Exception) {}
 				}
 				else if(oidTypeMatches(type, interfaceCPUPercentIdleOid))
 				{
@@ -869,7 +872,8 @@ namespace Rensaren
 				}
 			}
 
-			saveToHistory(Attribute.Availability, null, now, 100);
+			saveToHistory(Attribute.Availability, null, now, (Status.Down.Equals(hash[Attribute.Status])
+				|| Status.Unreachable.Equals(hash[Attribute.Status])) ? 0 : 100);
 
 			if(hash[Attribute.MemoryPerc] != null && !hash[Attribute.MemoryPerc].Equals(double.NaN))
 				saveToHistory(Attribute.MemoryPerc, null, now, (double) hash[Attribute.MemoryPerc]);
@@ -916,7 +920,8 @@ namespace Rensaren
 				StringBuilder line = new StringBuilder();
 				line.Append(image);
 				line.Append(",");
-				line.Append(deviceName);
+				// a comma in the name is written as %2C, and a percent sign as %25
+				line.Append(deviceName.Replace("%", "%25").Replace(",", "%2C"));
 				line.Append(",");
 				line.Append(eventType);
 				line.Append(",");
@@ -970,16 +975,24 @@ namespace Rensaren
 									FileMode.Open, FileAccess.Read);
 								StreamReader sr = new StreamReader(fs);
 
-								String line;
-								while((line = sr.ReadLine()) != null)
+								try
 								{
-									// Format: Image,Name,Type,Date&Time,Email
-									DataRow dataRow = eventDataTable.NewRow();
-									string[] toks = line.Split(new char[] { ',' }, 5);
-									dataRow.ItemArray = toks;
-									eventDataTable.Rows.InsertAt(dataRow, 0);
+									String line;
+									while((line = sr.ReadLine()) != null)
+									{
+										// Format: Image,Name,Type,Date&Time,Email
+										DataRow dataRow = eventDataTable.NewRow();
+										string[] toks = line.Split(new char[] { ',' }, 5);
+										if(toks.Length > 1)
+											toks[1] = toks[1].Replace("%2C", ",").Replace("%25", "%");
+										dataRow.ItemArray = toks;
+										eventDataTable.Rows.InsertAt(dataRow, 0);
+									}
 								}
-								sr.Close();
+								finally
+								{
+									sr.Close();
+								}
 							}
 						}
 						catch(Exception e)
@@ -1437,37 +1450,43 @@ namespace Rensaren
 					{
 						fs = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
 						streamReader = new StreamReader(fs);
-						while((line = streamReader.ReadLine()) != null)
+						try
 						{
-							// Format: ticks,value
-							String[] parts = line.Split(',');
-							if(parts == null || parts.Length != 2)
-								continue;
-
-							DateTime timeStamp = new DateTime(long.Parse(parts[0].Trim()));
-
-							if(!(timeStamp.Ticks >= start.Ticks && timeStamp.Ticks <= end.Ticks))
-								continue;
-
-							while(currTime.Ticks < timeStamp.Ticks - inverval2)
+							while((line = streamReader.ReadLine()) != null)
 							{
+								// Format: ticks,value
+								String[] parts = line.Split(',');
+								if(parts == null || parts.Length != 2)
+									continue;
+
+								DateTime timeStamp = new DateTime(long.Parse(parts[0].Trim()));
+
+								if(!(timeStamp.Ticks >= start.Ticks && timeStamp.Ticks <= end.Ticks))
+									continue;
+
+								while(currTime.Ticks < timeStamp.Ticks - inverval2)
+								{
+									if(name != null)
+										result.Rows.Add(new object[] { currTime, 0, name} );
+									else result.Rows.Add(new object[] { currTime, 0} );
+										currTime = currTime.AddTicks(interval);
+								}
+
+								if(Math.Abs(timeStamp.Ticks - currTime.Ticks) > inverval2)
+									continue;
+
+								double value = double.Parse(parts[1].Trim());
 								if(name != null)
-									result.Rows.Add(new object[] { currTime, 0, name} );
-								else result.Rows.Add(new object[] { currTime, 0} );
-									currTime = currTime.AddTicks(interval);
+									result.Rows.Add(new object[] { currTime, value, name} );
+								else result.Rows.Add(new object[] { currTime, value} );
+								currTime = currTime.AddTicks(interval);
+
 							}
-
-							if(Math.Abs(timeStamp.Ticks - currTime.Ticks) > inverval2)
-								continue;
-
-							double value = double.Parse(parts[1].Trim());
-							if(name != null)
-								result.Rows.Add(new object[] { currTime, value, name} );
-							else result.Rows.Add(new object[] { currTime, value} );
-							currTime = currTime.AddTicks(interval);
-
 						}
-						streamReader.Close();
+						finally
+						{
+							streamReader.Close();
+						}
 					}
 				}
 				historyHash[key] = result;

@@ -178,7 +178,7 @@ namespace Rensaren {
             //add bandwidth graph parameters so it looks pretty
             if (maxIn < 3000) {
                 param[18] = new ReportParameter("BWFormatIn", "0\" B/s\"");
-            } else if (maxIn / 1028 < 3000) {
+            } else if (maxIn / 1024 < 3000) {
                 param[18] = new ReportParameter("BWFormatIn", "0,\" KB/s\"");
             } else if (maxIn / 1048576 < 3000) {
                 param[18] = new ReportParameter("BWFormatIn", "0,,\" MB/s\"");
@@ -187,7 +187,7 @@ namespace Rensaren {
             }
             if (maxOut < 3000) {
                 param[19] = new ReportParameter("BWFormatOut", "0\" B/s\"");
-            } else if (maxOut / 1028 < 3000) {
+            } else if (maxOut / 1024 < 3000) {
                 param[19] = new ReportParameter("BWFormatOut", "0,\" KB/s\"");
             } else if (maxOut / 1048576 < 3000) {
                 param[19] = new ReportParameter("BWFormatOut", "0,,\" MB/s\"");

@@ -612,7 +612,9 @@ namespace Rensaren
                 mail.Body = message + " at " + dateTime.ToString("HH:mm:ss") + ".\n\nMessage sent by ZalsaFen Rensaren.";
 				SmtpClient smtp = new SmtpClient(smtpServer.Text.Trim(), Int32.Parse(smtpPort.Text.Trim()));
 				smtp.Credentials = new NetworkCredential(smtpUsername.Text.Trim(), smtpPassword.Text.Trim());
-				smtp.Send(mail);
+				using (mail)
+				using (smtp)
+					smtp.Send(mail);
 			}
 			catch (Exception e)
 			{
@@ -763,7 +765,7 @@ namespace Rensaren
         /// <summary>
         /// Adds or removes the executable's path under the machine-wide Run key, which needs write
         /// access to HKLM. Errors are logged, and shown once initialization has completed. It
-        /// returns true in every path, so the caller always saves the configuration.
+        /// returns false on an error, so the caller saves the configuration only on success.
         /// </summary>
         private bool setStartOnStartup(bool value)
         {
@@ -778,15 +780,24 @@ namespace Rensaren
                     string strExeFullPath = Assembly.GetExecutingAssembly().Location;
                     _key.SetValue("ZalsaFen Rensaren", strExeFullPath);
                 }
-                else
+                else if (_key != null)
                 {
-                    _key.DeleteValue("ZalsaFen Rensaren");
+                    _key.DeleteValue("ZalsaFen Rensaren", false);
+                }
+                else if (value)
+                {
+                    throw new InvalidOperationException("The Run key could not be opened.");
                 }
             }
             catch (Exception ex)
             {
                 if (isInitialized) MessageBox.Show(ex.Message);
                 eventLog.WriteEntry(ex.Message);
+                return false;
+            }
+            finally
+            {
+                if (_key != null) _key.Close();
             }
 
             return true;

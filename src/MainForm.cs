@@ -407,9 +407,10 @@ namespace Rensaren
                 return;
             }
 
+            XmlTextReader textReader = null;
             try
             {
-                XmlTextReader textReader = new XmlTextReader(configurationFile);
+                textReader = new XmlTextReader(configurationFile);
                 textReader.DtdProcessing = DtdProcessing.Prohibit;
                 textReader.XmlResolver = null;
                 textReader.MoveToElement();
@@ -556,12 +557,14 @@ namespace Rensaren
                         }
                     } while (textReader.ReadToNextSibling("device"));
                 }
-
-                textReader.Close();
             }
             catch (Exception e)
             {
                 eventLog.WriteEntry("Error loading configuration: " + e.Message);
+            }
+            finally
+            {
+                if (textReader != null) textReader.Close();
             }
 
             updateNetworkLabels();

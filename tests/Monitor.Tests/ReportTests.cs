@@ -17,7 +17,7 @@ namespace Monitor.Tests
             + "<Memory><TotalMemory>4000000000</TotalMemory><FreePhysicalMemory>1000000000</FreePhysicalMemory></Memory>"
             + "<CPU><AvgLoad0>40</AvgLoad0></CPU>"
             + "<Network><DNSHostName0>host1</DNSHostName0><Netcard0>eth0</Netcard0><Subnet0-0>255.0.0.0</Subnet0-0>"
-            + "<MACAddress0>00:11:22:33:44:55</MACAddress0><IPAddress0-0>10.0.0.5</IPAddress0-0></Network>"
+            + "<MACAddress0>00:11:22:33:44:55</MACAddress0><IPAddress0-0>10.0.0.5</IPAddress0-0><Netcard1>eth1</Netcard1></Network>"
             + "<InterfaceStatistics><NetInterface1>eth0</NetInterface1><BytesReceived1>7000000</BytesReceived1><BytesSent1>1000</BytesSent1></InterfaceStatistics>"
             + "<DiskSpace><Volume0><VLetter>C:</VLetter><TotalDiskSpace>1000000000</TotalDiskSpace><FreeDiskSpace>250000000</FreeDiskSpace></Volume0></DiskSpace></device>";
 
@@ -95,6 +95,7 @@ namespace Monitor.Tests
                     Assert.Contains(parameter + "\r\n", viewer.PageText);
                 Assert.Contains("C: | 715 MB (75 %) | 750000000 | 238 MB | 250000000 | 0.9 GB", Section(viewer, "DiskInfo_DiskInfoTable"));
                 Assert.Contains("eth0 | 10.0.0.5 | 255.0.0.0 | 10.0.0.1 | 00:11:22:33:44:55 | 4.9 KB/s", Section(viewer, "Interface_InterfaceTable"));
+                Assert.Contains("\r\nunavailable | unavailable | unavailable | unavailable | unavailable | NaN", Section(viewer, "Interface_InterfaceTable"));
                 Assert.Contains(" | 5000 | eth0\r\n", Section(viewer, "History_BandwidthInTable"));
                 Assert.Contains(" | 40\r\n", Section(viewer, "History_CPUTable"));
                 Assert.Contains(" | 75\r\n", Section(viewer, "History_MemoryTable"));
@@ -137,6 +138,29 @@ namespace Monitor.Tests
                 Assert.Equal(2, ranked.Length);
                 Assert.Matches("^1 \\| top \\| .* \\| " + topColour + "$", ranked[0]);
                 Assert.Matches("^2 \\| low \\| .* \\| " + lowColour + "$", ranked[1]);
+            }
+            finally
+            {
+                Exit(form);
+            }
+        }
+
+        [Fact]
+        public void AnSnmpDeviceAddsItsProcessesMemoryAveragesItsProcessorsAndCountsDownTimeAsUnavailable()
+        {
+            MainForm form = StartNew();
+            try
+            {
+                string id = AddDevice(form, "dev", "servers");
+                Receive(form, "<device><devi_id>" + id + "</devi_id><status>DOWN</status><ping_ms>5</ping_ms></device>");
+                Receive(form, Snmp(id, "dev", "SNMP", 5, 20, 300, 500, 1, 1000, 500).Replace("</device>",
+                    "<oid><type>1.3.6.1.2.1.25.5.1.1.2.2</type><value>200</value></oid><oid><type>1.3.6.1.2.1.25.3.3.1.2.2</type><value>60</value></oid></device>"));
+
+                Select(form, "networkTab", "networkTreeControl", t => t.Nodes.Find(id, true)[0]);
+                Assert.Contains("CurCPU = 40 %\r\n", Get<ReportViewer>(form, "networkViewReport").PageText);
+                Assert.Contains("CurMemory = 50 %\r\n", Get<ReportViewer>(form, "networkViewReport").PageText);
+                Select(form, "reportsTab", "reportsTreeView", t => t.Nodes.Cast<TreeNode>().Single(n => n.Text == "Availability"));
+                Assert.Contains("| dev | 0.00 % / 0.00 % |", Get<ReportViewer>(form, "reportsReport").PageText);
             }
             finally
             {
