@@ -565,7 +565,7 @@ namespace Rensaren
             this.enableSmtpCheckBox.Location = new System.Drawing.Point(8, 8);
             this.enableSmtpCheckBox.Size = new System.Drawing.Size(200, 20);
             this.enableSmtpCheckBox.Text = "Send e-mail alerts";
-            this.enableSmtpCheckBox.CheckedChanged += new System.EventHandler(this.checkBox3_CheckedChanged);
+            this.enableSmtpCheckBox.CheckedChanged += new System.EventHandler(this.enableSmtpCheckBox_CheckedChanged);
             this.smtpPanel.Controls.Add(this.smtpServerLabel);
             this.smtpPanel.Controls.Add(this.smtpServer);
             this.smtpPanel.Controls.Add(this.smtpPortLabel);

@@ -897,7 +897,7 @@ namespace Rensaren
             }
         }
 
-        private void checkBox3_CheckedChanged(object sender, EventArgs e)
+        private void enableSmtpCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             smtpPanel.Enabled = enableSmtpCheckBox.Checked;
             saveConfigurationWithTimer();
