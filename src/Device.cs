@@ -197,7 +197,7 @@ namespace Rensaren
 					long uptimeMin = (long) (double) obj;
 					long days =  (long) Math.Floor((double) uptimeMin / 1440);
 					long hours =  (long) Math.Floor((double) (uptimeMin % 1440) / 60);
-					long minutes = (long) (uptimeMin % 60);
+					long minutes = uptimeMin % 60;
 
 					return days + " days " + hours + " hours " + minutes + " minutes";
 				}
@@ -438,8 +438,7 @@ namespace Rensaren
 					try
 					{
 						long upTimeMin = long.Parse(xmlNode.SelectSingleNode("OS/UpTimeMin").InnerText);
-						DateTime lastRestart = now;
-						lastRestart = lastRestart.AddMinutes(-upTimeMin);
+						DateTime lastRestart = now.AddMinutes(-upTimeMin);
 
 						hash[Attribute.LastRestart] =  lastRestart;
 						hash[Attribute.Uptime] = (double) upTimeMin;
@@ -601,7 +600,7 @@ namespace Rensaren
 				for(int i = 0; i < oids.Count; i++)
 				{
 					XmlNode oidNode = oids[i];
-					string type = oidNode.SelectSingleNode("type").InnerText + "";
+					string type = oidNode.SelectSingleNode("type").InnerText;
 					string value = oidNode.SelectSingleNode("value").InnerText;
 
 				if(oidTypeMatches(type, descriptionOid))
@@ -664,8 +663,7 @@ namespace Rensaren
 					try
 					{
 						long upTimeMin = (long) Math.Floor(double.Parse(value) / 6000);
-						DateTime lastRestart = now;
-						lastRestart = lastRestart.AddMinutes(-upTimeMin);
+						DateTime lastRestart = now.AddMinutes(-upTimeMin);
 
 						hash[Attribute.LastRestart] =  lastRestart;
 						hash[Attribute.Uptime] = (double) upTimeMin;
@@ -695,17 +693,17 @@ namespace Rensaren
 					else if(oidTypeMatches(type, storageAllocBytesOid))
 					{
 						int index = int.Parse(type.Substring(type.LastIndexOf(".")+1));
-						phyBytesHash[index] = (double) double.Parse(value);
+						phyBytesHash[index] = double.Parse(value);
 					}
 					else if(oidTypeMatches(type, storageUsedOid))
 					{
 						int index = int.Parse(type.Substring(type.LastIndexOf(".")+1));
-						phyUsedHash[index] = (double) double.Parse(value);
+						phyUsedHash[index] = double.Parse(value);
 					}
 					else if(oidTypeMatches(type, storageTotalOid))
 					{
 						int index = int.Parse(type.Substring(type.LastIndexOf(".")+1));
-						phyTotalHash[index] = (double) double.Parse(value);
+						phyTotalHash[index] = double.Parse(value);
 					}
 				}
 				catch(Exception e)
@@ -1221,7 +1219,7 @@ namespace Rensaren
 				}
 
 				if(!statistics.max.Equals(double.NaN) && !statistics.min.Equals(double.NaN))
-					statistics.total = (double) statistics.max - (double) statistics.min;
+					statistics.total = statistics.max - statistics.min;
 				if(history.Rows.Count > 0 && !statistics.sum.Equals(double.NaN))
 					statistics.average = statistics.sum / history.Rows.Count;
 				if(mostRecentIndex != - 1)
@@ -1306,12 +1304,12 @@ namespace Rensaren
 					if(TimePeriod.Week.Equals(timePeriod))
 					{
 						start = end.Subtract(TimeSpan.FromDays(7));
-						interval = (long) 70 * 60 * 10000000L;
+						interval = 70 * 60 * 10000000L;
 					}
 					else
 					{
 						start = end.Subtract(TimeSpan.FromDays(31));
-						interval = (long) 310 * 60 * 10000000L;
+						interval = 310 * 60 * 10000000L;
 					}
 				}
 				else

@@ -299,7 +299,7 @@ namespace Rensaren
                         //update reports
                         if (networkTreeControl.SelectedNode != null
                             && networkTreeControl.SelectedNode.Tag != null
-                            && networkTreeControl.SelectedNode.Name.Equals((string)device.getAttStr(Device.Attribute.ID)))
+                            && networkTreeControl.SelectedNode.Name.Equals(device.getAttStr(Device.Attribute.ID)))
                             showNetworkReport(networkTreeControl.SelectedNode);
 
                         if (reportsTreeView.SelectedNode != null)
@@ -321,17 +321,11 @@ namespace Rensaren
         /// </summary>
         private void uptime_Tick(object sender, System.EventArgs e)
         {
-            long diffSec = 0;
-            long diffMin = 0;
-            long diffHour = 0;
-            long diffMinAndBelow = 0;
-            long diffSecAndBelow = 0;
-
-            diffSec = (DateTime.Now.Ticks - rensarenStart.Ticks) / 10000000;
-            diffMin = (long)Math.Floor((double)(diffSec / 60f));
-            diffHour = (long)Math.Floor((double)(diffMin / 60f));
-            diffMinAndBelow = diffMin % 60;
-            diffSecAndBelow = diffSec % 60;
+            long diffSec = (DateTime.Now.Ticks - rensarenStart.Ticks) / 10000000;
+            long diffMin = (long)Math.Floor(diffSec / 60f);
+            long diffHour = (long)Math.Floor(diffMin / 60f);
+            long diffMinAndBelow = diffMin % 60;
+            long diffSecAndBelow = diffSec % 60;
 
             uptime.Text = "Rensaren Uptime: " + diffHour + ":" +
                 (diffMinAndBelow < 10 ? "0" : "") + diffMinAndBelow + ":" +
@@ -633,8 +627,8 @@ namespace Rensaren
 
             // Report Parameters
             ReportParameter[] reportParameters = new ReportParameter[4];
-            reportParameters[0] = new ReportParameter("DeviceFilter", (string)deviceFilter.Text.Clone());
-            reportParameters[1] = new ReportParameter("EventTypeFilter", (string)eventTypeFilter.Text.Clone());
+            reportParameters[0] = new ReportParameter("DeviceFilter", deviceFilter.Text);
+            reportParameters[1] = new ReportParameter("EventTypeFilter", eventTypeFilter.Text);
 
             DateTime timeTo = toFilter.Value;
             DateTime timeFrom = fromFilter.Value;
@@ -746,7 +740,7 @@ namespace Rensaren
                 reportsReport.ZoomMode = Microsoft.Reporting.WinForms.ZoomMode.Percent;
                 eventsReport.ZoomMode = Microsoft.Reporting.WinForms.ZoomMode.Percent;
 
-                networkViewReport.ZoomPercent = (int)Int32.Parse(defaultViewComboBox.Text.Split('%')[0]);
+                networkViewReport.ZoomPercent = Int32.Parse(defaultViewComboBox.Text.Split('%')[0]);
                 reportsReport.ZoomPercent = networkViewReport.ZoomPercent;
                 eventsReport.ZoomPercent = networkViewReport.ZoomPercent;
             }

@@ -46,7 +46,7 @@ namespace Rensaren
             if (devicesListView.SelectedItems.Count == 1)
             {
                 ListViewItem existingItem = devicesListView.SelectedItems[0];
-                values[0] = (string)existingItem.SubItems[0].Text.Clone();
+                values[0] = existingItem.SubItems[0].Text;
                 existingItem.Remove();
             }
             else
@@ -63,10 +63,10 @@ namespace Rensaren
                 values[0] = DateTime.Now.Ticks.ToString();
             }
 
-            values[1] = (string)deviceName.Text.Clone();
-            values[2] = (string)gateway.Text.Clone();
-            values[3] = (string)communityString.Text.Clone();
-            values[4] = (string)group.Text.Clone();
+            values[1] = deviceName.Text;
+            values[2] = gateway.Text;
+            values[3] = communityString.Text;
+            values[4] = group.Text;
             values[5] = manageDevice.Checked.ToString();
             values[6] = enableNotification.Checked.ToString();
 
@@ -213,7 +213,7 @@ namespace Rensaren
             if (emailGroupListView.SelectedItems.Count == 1)
             {
                 ListViewItem existingItem = emailGroupListView.SelectedItems[0];
-                values[0] = (string)existingItem.SubItems[0].Text.Clone();
+                values[0] = existingItem.SubItems[0].Text;
                 existingItem.Remove();
             }
             else
@@ -230,9 +230,9 @@ namespace Rensaren
                 values[0] = DateTime.Now.Ticks.ToString();
             }
 
-            values[1] = (string)emailGroupTextBox.Text.Clone();
-            values[2] = (string)distributionListTextBox.Text.Clone();
-            values[3] = (string)emailDeviceGroupComboBox.Text.Clone();
+            values[1] = emailGroupTextBox.Text;
+            values[2] = distributionListTextBox.Text;
+            values[3] = emailDeviceGroupComboBox.Text;
             values[4] = upDownCheckBox.Checked.ToString();
             values[5] = reachableUnreachableCheckBox.Checked.ToString();
             values[6] = restartsCheckBox.Checked.ToString();
