@@ -1051,7 +1051,7 @@ namespace Rensaren
 			if(File.Exists(sb.ToString() + ".csv"))
 				lastAverage = File.GetLastWriteTime(sb.ToString() + ".csv");
 
-			if((DateTime.Now.Ticks - lastAverage.Ticks) > 60*60*10000000L )
+			if((DateTime.Now.Ticks - lastAverage.Ticks) > TimeSpan.TicksPerHour )
 			{
 				Statistics statistics = loadStatistics(attribute, name, dateTime, TimePeriod.Hour);
 				fs = new FileStream(sb.ToString()  + ".csv", FileMode.Append, FileAccess.Write);
@@ -1304,12 +1304,12 @@ namespace Rensaren
 					if(TimePeriod.Week.Equals(timePeriod))
 					{
 						start = end.Subtract(TimeSpan.FromDays(7));
-						interval = 70 * 60 * 10000000L;
+						interval = 70 * TimeSpan.TicksPerMinute;
 					}
 					else
 					{
 						start = end.Subtract(TimeSpan.FromDays(31));
-						interval = 310 * 60 * 10000000L;
+						interval = 310 * TimeSpan.TicksPerMinute;
 					}
 				}
 				else
@@ -1337,7 +1337,7 @@ namespace Rensaren
 					sb3.Append(endMinus2.Day.ToString());
 					sb3.Append(".csv");
 
-					interval = Math.Max(600, pollingIntervalSec) * 10000000L;
+					interval = Math.Max(600, pollingIntervalSec) * TimeSpan.TicksPerSecond;
 
 					if(TimePeriod.Day.Equals(timePeriod))
 					{
@@ -1389,7 +1389,7 @@ namespace Rensaren
 								if(diff > 0)
 								{
 									double bandwidth = diff /
-										((dateTimeStamp.Ticks - previousTime.Ticks)/10000000L);
+										((dateTimeStamp.Ticks - previousTime.Ticks)/TimeSpan.TicksPerSecond);
 									result.Rows.Add(new object[] { dateTimeStamp, bandwidth, name } );
 								}
 								else

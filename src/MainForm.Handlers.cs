@@ -267,8 +267,8 @@ namespace Rensaren
 
         /// <summary>
         /// Treats a device as a problem when its last update is older than two polling intervals.
-        /// Each such device is marked Unknown and given tree image 2. The network report is redrawn
-        /// if that device is selected, and so is any selected comparison report.
+        /// Each such device is marked Unknown and given the Unknown tree image. The network report
+        /// is redrawn if that device is selected, and so is any selected comparison report.
         /// </summary>
         private void updateStatus(ArrayList treeNodeCollection)
         {
@@ -283,13 +283,13 @@ namespace Rensaren
                     DateTime lastUpdated = (DateTime)device.getAtt(Device.Attribute.LastUpdated);
                     // The value is in ticks (10,000,000 per second), not milliseconds. For
                     // example, a 300 s interval gives 6,000,000,000 ticks, which is 600 s.
-                    long pollMSPeriod = getPollingIntervalSec() * 2 * 10000000L;
+                    long pollMSPeriod = getPollingIntervalSec() * 2 * TimeSpan.TicksPerSecond;
 
                     // consider more than two missed polling intervals a problem
                     if (lastUpdated.Ticks + pollMSPeriod < DateTime.Now.Ticks)
                     {
-                        node.ImageIndex = 2;
-                        node.SelectedImageIndex = 2;
+                        node.ImageIndex = (int)Device.Status.Unknown;
+                        node.SelectedImageIndex = (int)Device.Status.Unknown;
 
                         if (node.Tag != null)
                         {
@@ -321,7 +321,7 @@ namespace Rensaren
         /// </summary>
         private void uptime_Tick(object sender, System.EventArgs e)
         {
-            long diffSec = (DateTime.Now.Ticks - rensarenStart.Ticks) / 10000000;
+            long diffSec = (DateTime.Now.Ticks - rensarenStart.Ticks) / TimeSpan.TicksPerSecond;
             long diffMin = (long)Math.Floor(diffSec / 60f);
             long diffHour = (long)Math.Floor(diffMin / 60f);
             long diffMinAndBelow = diffMin % 60;
