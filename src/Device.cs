@@ -49,7 +49,7 @@ namespace Rensaren
 		public const string interfaceSpeedOid = "1.3.6.1.2.1.2.2.1.5";
 		public const string interfaceInErrorsOid = "1.3.6.1.2.1.2.2.1.14";
 		public const string interfaceOutErrorsOid = "1.3.6.1.2.1.2.2.1.20";
-		public const string interfaceCPUPercentIdleOid = "1.3.6.1.4.1.2021.11.11";
+		public const string cpuPercentIdleOid = "1.3.6.1.4.1.2021.11.11";
 		public const string interfaceIpAddressOid = "1.3.6.1.2.1.4.20.1.1";
 		public const string interfaceSubnetOid = "1.3.6.1.2.1.4.20.1.3";
 		public const string interfaceAddressEntryInterfaceIndexOid = "1.3.6.1.2.1.4.20.1.2";
@@ -647,7 +647,7 @@ namespace Rensaren
 					}
 					catch(Exception) {}
 				}
-				else if(oidTypeMatches(type, interfaceCPUPercentIdleOid))
+				else if(oidTypeMatches(type, cpuPercentIdleOid))
 				{
 					try
 					{
@@ -1125,34 +1125,34 @@ namespace Rensaren
 			foreach(string monthPath in monthPaths)
 			{
 				int month = int.Parse(Path.GetFileName(monthPath));
-				string monthFilePath = yearPath + Path.DirectorySeparatorChar + month;
-				string monthFilePath2 = yearPath + Path.DirectorySeparatorChar + month + ".csv";
+				string monthDirPath = yearPath + Path.DirectorySeparatorChar + month;
+				string monthAveragesPath = yearPath + Path.DirectorySeparatorChar + month + ".csv";
 				DateTime monthEnd = new DateTime(year, month, 1).AddMonths(1);
 				if(monthEnd.Ticks < dateTime.Ticks)
 				{
 					try
 					{
-						if(Directory.Exists(monthFilePath))
-							Directory.Delete(monthFilePath, true);
+						if(Directory.Exists(monthDirPath))
+							Directory.Delete(monthDirPath, true);
 					}
 					catch(Exception e)
 					{
-						MainForm.eventLog.WriteEntry("Could not delete" + monthFilePath + ": " + e.Message);
+						MainForm.eventLog.WriteEntry("Could not delete" + monthDirPath + ": " + e.Message);
 					}
 					try
 					{
-						if(File.Exists(monthFilePath2))
-							File.Delete(monthFilePath2);
+						if(File.Exists(monthAveragesPath))
+							File.Delete(monthAveragesPath);
 					}
 					catch(Exception e)
 					{
-						MainForm.eventLog.WriteEntry("Could not delete" + monthFilePath2 + ": " + e.Message);
+						MainForm.eventLog.WriteEntry("Could not delete" + monthAveragesPath + ": " + e.Message);
 					}
 				}
 
-				if(!Directory.Exists(monthFilePath))
+				if(!Directory.Exists(monthDirPath))
 					continue;
-				string[] dayPaths = Directory.GetFiles(monthFilePath);
+				string[] dayPaths = Directory.GetFiles(monthDirPath);
 				foreach(string dayPath in dayPaths)
 				{
 					int day = int.Parse(Path.GetFileNameWithoutExtension(dayPath));
@@ -1353,7 +1353,7 @@ namespace Rensaren
 					}
 				}
 
-				long inverval2 = interval/2;
+				long halfInterval = interval/2;
 
 				// Special case for bandwidth
 				if(attribute == Attribute.IntBW || attribute == Attribute.IntBWIn ||
@@ -1462,7 +1462,7 @@ namespace Rensaren
 								if(!(timeStamp.Ticks >= start.Ticks && timeStamp.Ticks <= end.Ticks))
 									continue;
 
-								while(currTime.Ticks < timeStamp.Ticks - inverval2)
+								while(currTime.Ticks < timeStamp.Ticks - halfInterval)
 								{
 									if(name != null)
 										result.Rows.Add(new object[] { currTime, 0, name} );
@@ -1470,7 +1470,7 @@ namespace Rensaren
 										currTime = currTime.AddTicks(interval);
 								}
 
-								if(Math.Abs(timeStamp.Ticks - currTime.Ticks) > inverval2)
+								if(Math.Abs(timeStamp.Ticks - currTime.Ticks) > halfInterval)
 									continue;
 
 								double value = double.Parse(parts[1].Trim());

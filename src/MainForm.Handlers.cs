@@ -281,12 +281,11 @@ namespace Rensaren
                 {
                     //calculate last poll times
                     DateTime lastUpdated = (DateTime)device.getAtt(Device.Attribute.LastUpdated);
-                    // The value is in ticks (10,000,000 per second), not milliseconds. For
-                    // example, a 300 s interval gives 6,000,000,000 ticks, which is 600 s.
-                    long pollMSPeriod = getPollingIntervalSec() * 2 * TimeSpan.TicksPerSecond;
+                    // Two polling intervals in ticks: a 300 s interval gives 600 s.
+                    long pollPeriodTicks = getPollingIntervalSec() * 2 * TimeSpan.TicksPerSecond;
 
                     // consider more than two missed polling intervals a problem
-                    if (lastUpdated.Ticks + pollMSPeriod < DateTime.Now.Ticks)
+                    if (lastUpdated.Ticks + pollPeriodTicks < DateTime.Now.Ticks)
                     {
                         node.ImageIndex = (int)Device.Status.Unknown;
                         node.SelectedImageIndex = (int)Device.Status.Unknown;

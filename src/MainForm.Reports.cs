@@ -287,7 +287,7 @@ namespace Rensaren {
             ds.Columns.Add("Color", Type.GetType("System.String"));
 
             //order them by total traffic
-            System.Collections.Generic.List<NodeData> orderedByAvail = new System.Collections.Generic.List<NodeData>();
+            System.Collections.Generic.List<NodeData> orderedByTraffic = new System.Collections.Generic.List<NodeData>();
 
             //each interface gets it's own bandwidth entry
             foreach (TreeNode node in this.getDevices(false)) {
@@ -309,13 +309,13 @@ namespace Rensaren {
 
                             //insert in proper spot to be ordered
                             int insertionSite = 0;
-                            foreach (NodeData nd in orderedByAvail) {
+                            foreach (NodeData nd in orderedByTraffic) {
                                 if (newNode.value > nd.value) {
                                     break;
                                 }
                                 insertionSite++;
                             }
-                            orderedByAvail.Insert(insertionSite, newNode);
+                            orderedByTraffic.Insert(insertionSite, newNode);
                         }
                     }
                 }
@@ -323,7 +323,7 @@ namespace Rensaren {
 
             //add to the datasource
             int rowNum = 1;
-            foreach (NodeData nd in orderedByAvail) {
+            foreach (NodeData nd in orderedByTraffic) {
                 ds.Rows.Add(new object[]{
                     rowNum.ToString(),
                     nd.other[0],
@@ -354,7 +354,7 @@ namespace Rensaren {
             ds.Columns.Add("Color", Type.GetType("System.String"));
 
             //order them by current cpu usage
-            System.Collections.Generic.List<NodeData> orderedByAvail = new System.Collections.Generic.List<NodeData>();
+            System.Collections.Generic.List<NodeData> orderedByCpu = new System.Collections.Generic.List<NodeData>();
             foreach (TreeNode node in this.getDevices(false)) {
                 if (node.Tag != null) {
                     Device device = (Device)node.Tag;
@@ -374,20 +374,20 @@ namespace Rensaren {
 
                         //insert in proper spot to be ordered
                         int insertionSite = 0;
-                        foreach (NodeData nd in orderedByAvail) {
+                        foreach (NodeData nd in orderedByCpu) {
                             if (newNode.value > nd.value) {
                                 break;
                             }
                             insertionSite++;
                         }
-                        orderedByAvail.Insert(insertionSite, newNode);
+                        orderedByCpu.Insert(insertionSite, newNode);
                     }
                 }
             }
 
             //add to the datasource
             int rowNum = 1;
-            foreach (NodeData nd in orderedByAvail) {
+            foreach (NodeData nd in orderedByCpu) {
                 ds.Rows.Add(new object[]{
                     rowNum.ToString(),
                     nd.other[0],
@@ -418,7 +418,7 @@ namespace Rensaren {
             ds.Columns.Add("Color", Type.GetType("System.String"));
 
             //order them by percentage of disk used
-            System.Collections.Generic.List<NodeData> orderedByAvail = new System.Collections.Generic.List<NodeData>();
+            System.Collections.Generic.List<NodeData> orderedByDiskUse = new System.Collections.Generic.List<NodeData>();
 
             //each volume gets it's own entry
             foreach (TreeNode node in this.getDevices(false)) {
@@ -442,13 +442,13 @@ namespace Rensaren {
 
                             //insert in proper spot to be ordered
                             int insertionSite = 0;
-                            foreach (NodeData nd in orderedByAvail) {
+                            foreach (NodeData nd in orderedByDiskUse) {
                                 if (newNode.value > nd.value) {
                                     break;
                                 }
                                 insertionSite++;
                             }
-                            orderedByAvail.Insert(insertionSite, newNode);
+                            orderedByDiskUse.Insert(insertionSite, newNode);
                         }
                     }
                 }
@@ -456,7 +456,7 @@ namespace Rensaren {
 
             //add to the datasource
             int rowNum = 1;
-            foreach (NodeData nd in orderedByAvail) {
+            foreach (NodeData nd in orderedByDiskUse) {
                 ds.Rows.Add(new object[]{
                     rowNum.ToString(),
                     nd.other[0],
@@ -486,7 +486,7 @@ namespace Rensaren {
             ds.Columns.Add("Color", Type.GetType("System.String"));
 
             //order them by current memory usage
-            System.Collections.Generic.List<NodeData> orderedByAvail = new System.Collections.Generic.List<NodeData>();
+            System.Collections.Generic.List<NodeData> orderedByMemory = new System.Collections.Generic.List<NodeData>();
             foreach (TreeNode node in this.getDevices(false)) {
                 if (node.Tag != null) {
                     Device device = (Device)node.Tag;
@@ -505,20 +505,20 @@ namespace Rensaren {
 
                         //insert in proper spot to be ordered
                         int insertionSite = 0;
-                        foreach (NodeData nd in orderedByAvail) {
+                        foreach (NodeData nd in orderedByMemory) {
                             if (newNode.value > nd.value) {
                                 break;
                             }
                             insertionSite++;
                         }
-                        orderedByAvail.Insert(insertionSite, newNode);
+                        orderedByMemory.Insert(insertionSite, newNode);
                     }
                 }
             }
 
             //add to the datasource
             int rowNum = 1;
-            foreach (NodeData nd in orderedByAvail) {
+            foreach (NodeData nd in orderedByMemory) {
                 ds.Rows.Add(new object[]{
                     rowNum.ToString(),
                     nd.other[0],
@@ -551,7 +551,7 @@ namespace Rensaren {
             ds.Columns.Add("Color", Type.GetType("System.String"));
 
             //order them by current response time
-            System.Collections.Generic.List<NodeData> orderedByAvail = new System.Collections.Generic.List<NodeData>();
+            System.Collections.Generic.List<NodeData> orderedByResponseTime = new System.Collections.Generic.List<NodeData>();
             foreach (TreeNode node in this.getDevices(false)) {
                 if (node.Tag != null) {
                     Device device = (Device)node.Tag;
@@ -570,19 +570,19 @@ namespace Rensaren {
 
                     //insert in proper spot to be ordered
                     int insertionSite = 0;
-                    foreach (NodeData nd in orderedByAvail) {
+                    foreach (NodeData nd in orderedByResponseTime) {
                         if (newNode.value > nd.value) {
                             break;
                         }
                         insertionSite++;
                     }
-                    orderedByAvail.Insert(insertionSite, newNode);
+                    orderedByResponseTime.Insert(insertionSite, newNode);
                 }
             }
 
             //add to the datasource
             int rowNum = 1;
-            foreach (NodeData nd in orderedByAvail) {
+            foreach (NodeData nd in orderedByResponseTime) {
                 ds.Rows.Add(new object[]{
                     rowNum.ToString(),
                     nd.other[0],
