@@ -804,7 +804,6 @@ namespace Rensaren
 					try
 					{
 						string subnet = unavailable;
-						string address = unavailable;
 
 						string[] addressHolder = new string[] { unavailable };
 						if(intAddressHash[index] != null)
